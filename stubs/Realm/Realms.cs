@@ -36,7 +36,7 @@ public class RealmConfiguration
     /// <summary>A relative path, or none (default.realm), lies in the app's personal folder.</summary>
     public RealmConfiguration(string optionalPath = null)
     {
-        DatabasePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), optionalPath ?? "default.realm");
+        DatabasePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify), optionalPath ?? "default.realm");
     }
 
     public static RealmConfiguration DefaultConfiguration { get; set; } = new();

@@ -151,6 +151,7 @@ public class SettingsTests : AppTest
         settings.Find(".custom-modal input").Change(await Core.CreateToken(DateTimeOffset.Now.AddDays(-1), "ann@example.com"));
         settings.Find(".custom-modal button").Click();
         Assert.Contains("This is an invalid token", settings.Markup);
+        Assert.Contains("You have <strong>13</strong> days remaining", settings.Markup);
         Assert.True((await Store.FetchToken()).IsTrial);
     }
 

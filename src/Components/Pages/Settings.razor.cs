@@ -145,10 +145,11 @@ public async Task ActivateToken()
     {
         if (newToken != "")
         {
-            daysRemaining = await Core.ExtractDays(newToken);
+            var days = await Core.ExtractDays(newToken);
             string Username = await Core.ExtractUsername(newToken);
-            if (daysRemaining > 0 && Username.ToLower() == User.Username.ToLower())
+            if (days > 0 && Username.ToLower() == User.Username.ToLower())
             {
+                daysRemaining = days;
                 await _rauth.StoreToken(newToken, false);
                 cancellingSubscription = false;
                 await InvokeAsync(StateHasChanged);
