@@ -51,6 +51,12 @@ public class AuthTests : AppTest, IClassFixture<WebApiFixture>
 
     private readonly string _email = Guid.NewGuid().ToString("N") + "@example.com";
 
+    private async Task RegisterThroughTheApi()
+    {
+        using var client = new HttpClient();
+        (await client.PostAsJsonAsync(Core.ApiEndpoint + "register", new { email = _email, password = Password })).EnsureSuccessStatusCode();
+    }
+
     private static async Task Fill(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> page, string email, params string[] passwords)
     {
         await page.Find("#username").InputAsync(new() { Value = email });
@@ -74,8 +80,7 @@ public class AuthTests : AppTest, IClassFixture<WebApiFixture>
     [Fact]
     public async Task ATakenEmailOrAWeakPasswordIsRefused()
     {
-        using (var client = new HttpClient())
-            (await client.PostAsJsonAsync(Core.ApiEndpoint + "register", new { email = _email, password = Password })).EnsureSuccessStatusCode();
+        await RegisterThroughTheApi();
 
         foreach (var (email, password) in new[] { (_email, Password), ("new" + _email, "secret") })
         {
@@ -100,8 +105,7 @@ public class AuthTests : AppTest, IClassFixture<WebApiFixture>
     [Fact]
     public async Task LoggingInStoresTheUserAndOpensTheInspectionHome()
     {
-        using (var client = new HttpClient())
-            (await client.PostAsJsonAsync(Core.ApiEndpoint + "register", new { email = _email, password = Password })).EnsureSuccessStatusCode();
+        await RegisterThroughTheApi();
         var page = Render<Login>();
 
         await Fill(page, _email, Password);
@@ -115,8 +119,7 @@ public class AuthTests : AppTest, IClassFixture<WebApiFixture>
     [Fact]
     public async Task AWrongPasswordOrEmptyFieldsAreRefused()
     {
-        using (var client = new HttpClient())
-            (await client.PostAsJsonAsync(Core.ApiEndpoint + "register", new { email = _email, password = Password })).EnsureSuccessStatusCode();
+        await RegisterThroughTheApi();
 
         var wrong = Render<Login>();
         await Fill(wrong, _email, Password + "x");
