@@ -132,7 +132,7 @@ public class AuthService
 
         using var client = new HttpClient();
         
-        var response = await client.PostAsync( "auth/register", content);
+        var response = await client.PostAsync( NorriDor.Core.ApiEndpoint + "register", content);
 
         return response.IsSuccessStatusCode;
     }

@@ -101,6 +101,8 @@ public class Register : ComponentBase  // Defines the Register page
     // This function can be called when the 'Register' button is clicked
     private async Task HandleRegistrationn()
     {
+        if(Password != ConfirmPassword)
+            return;
         if(await _auth.RegisterAsync(Username,Password)){
             _nav.NavigateTo("/Inspection/Home", true );
         }else {

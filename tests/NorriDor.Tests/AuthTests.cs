@@ -4,6 +4,7 @@ using System.Net.Http.Json;
 using System.Net.Sockets;
 using Bunit;
 using Microsoft.AspNetCore.Components.Web;
+using Microsoft.Extensions.DependencyInjection;
 using NorriDor.Pages;
 
 namespace NorriDor.Tests;
@@ -92,14 +93,24 @@ public class AuthTests : AppTest, IClassFixture<WebApiFixture>
     }
 
     [Fact]
-    public void RegisterTellsWhenThePasswordsDoNotMatch()
+    public async Task RegisterTellsWhenThePasswordsDoNotMatchAndMakesNoAccount()
     {
         var page = Render<Register>();
 
-        page.FindAll("input[type=password]")[0].Input(Password);
-        page.FindAll("input[type=password]")[1].Input(Password + "!");
+        await Fill(page, _email, Password, Password + "!");
 
         Assert.Contains("Passwords do not match", page.Markup);
+        Assert.Null(await Store.GetLastUser());
+        Assert.False(await App.Services.GetRequiredService<AuthService>().LoginAsync(_email, Password));
+    }
+
+    [Fact]
+    public async Task RegisteringWithAUsernameMakesTheAccount()
+    {
+        var auth = App.Services.GetRequiredService<AuthService>();
+
+        Assert.True(await auth.RegisterAsync("inspector", _email, Password));
+        Assert.True(await auth.LoginAsync(_email, Password));
     }
 
     [Fact]
