@@ -189,12 +189,17 @@ public class NavigationTests : AppTest
     }
 
     [Fact]
-    public void LoginHasNoNav()
+    public void LoginAndItsRegisterButtonsPageHaveNoNav()
     {
         var app = Render<Routes>();
 
         Assert.Equal("http://localhost/login", Nav.Uri);
-        Assert.Contains("Register", app.Markup);
+        Assert.Empty(app.FindAll(".mobile-nav"));
+
+        app.Find(".btn-secondary").Click();
+
+        Assert.Equal("http://localhost/Register", Nav.Uri);
+        Assert.Contains("Confirm Password", app.Markup);
         Assert.Empty(app.FindAll(".mobile-nav"));
     }
 }
