@@ -76,7 +76,7 @@ public class Register : ComponentBase  // Defines the Register page
 
         builder.OpenElement(25, "button");
         builder.AddAttribute(26, "class", "btn btn-primary mt-5");
-        builder.AddAttribute(27, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HandleRegistrationn));
+        builder.AddAttribute(27, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HandleRegistration));
         builder.AddContent(28, "Register");
         builder.CloseElement();
 
@@ -99,7 +99,7 @@ public class Register : ComponentBase  // Defines the Register page
     }
 
     // This function can be called when the 'Register' button is clicked
-    private async Task HandleRegistrationn()
+    private async Task HandleRegistration()
     {
         if(Password != ConfirmPassword)
             return;
