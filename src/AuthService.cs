@@ -64,9 +64,6 @@ public class AuthService
 
         if (response.IsSuccessStatusCode)
         {
-            var jsonResponse = await response.Content.ReadAsStringAsync();
-            var result = JsonConvert.DeserializeObject<LoginResponse>(jsonResponse);
-
             // After registration is successful we ask the API to login with the credentials we just created
             var loginSuccess = await LoginAsync(username, password); 
             if(loginSuccess)

@@ -381,25 +381,22 @@ namespace NorriDor.Components.Pages.Inspection
 
             // Heading entries are filtered by area like any other entry, and they stay in Items
             // when it is saved.
-            foreach (var x in activeInspection)
+            foreach (var entry in activeInspection)
             {
-                var areaOfUseParts = x.Value.Applicability;
-                var requiredDateRangePicker = x.Value.RequiresDatePicker;
-
-                var x2 = new InspectionItem
+                var item = new InspectionItem
                 {
-                    Item = x.Key,
-                    Conditions = string.Join(",", areaOfUseParts),
-                    RequiresDatePicker = requiredDateRangePicker
+                    Item = entry.Key,
+                    Conditions = string.Join(",", entry.Value.Applicability),
+                    RequiresDatePicker = entry.Value.RequiresDatePicker
                 };
 
                 // Conditions is the applicability list joined with commas, so the check is a
                 // substring match. For example, ["A","C"] becomes "A,C", which matches a selection
                 // of "A" or "C" but not "B". An empty selection would match every entry, but the
                 // checklist is only rendered once AreaOfUse is non-blank.
-                if (x2.Conditions.Contains(this.Inspection.AreaOfUse))
+                if (item.Conditions.Contains(this.Inspection.AreaOfUse))
                 {
-                    Items.Add(x2);
+                    Items.Add(item);
                 }
             }
         }
