@@ -16,16 +16,16 @@ namespace NorriDor.Components
         protected override void BuildRenderTree(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
         {
             __builder.OpenComponent<global::Microsoft.AspNetCore.Components.Routing.Router>(0);
-            __builder.AddComponentParameter(1, "AppAssembly", (object)(typeof(MauiProgram).Assembly));
+            __builder.AddComponentParameter(1, "AppAssembly", typeof(MauiProgram).Assembly);
             __builder.AddAttribute(2, "Found", (global::Microsoft.AspNetCore.Components.RenderFragment<global::Microsoft.AspNetCore.Components.RouteData>)((routeData) => (__builder2) => {
                 __builder2.OpenComponent<global::Microsoft.AspNetCore.Components.RouteView>(3);
-                __builder2.AddComponentParameter(4, "RouteData", (object)(routeData));
-                __builder2.AddComponentParameter(5, "DefaultLayout", (object)(typeof(global::NorriDor.Components.Layout.MainLayout)));
+                __builder2.AddComponentParameter(4, "RouteData", routeData);
+                __builder2.AddComponentParameter(5, "DefaultLayout", typeof(global::NorriDor.Components.Layout.MainLayout));
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(6, "\r\n        ");
                 __builder2.OpenComponent<global::Microsoft.AspNetCore.Components.Routing.FocusOnNavigate>(7);
-                __builder2.AddComponentParameter(8, "RouteData", (object)(routeData));
-                __builder2.AddComponentParameter(9, "Selector", (object)("h1"));
+                __builder2.AddComponentParameter(8, "RouteData", routeData);
+                __builder2.AddComponentParameter(9, "Selector", "h1");
                 __builder2.CloseComponent();
             }));
             __builder.CloseComponent();

@@ -65,7 +65,7 @@ daysRemaining
             __builder.AddMarkupContent(30, "<div class=\"col-12\"><h6>Recent Inspections</h6></div>");
 foreach(var item in inspections.OrderByDescending(a => a.InspectionDate).ToList())
 {
- var score = item.InspectionItems.Count() == 0 ? 0 : (int)Math.Round((decimal)item.InspectionItems.Where(x => x.Passed.GetValueOrDefault()).Count() / (decimal)item.InspectionItems.Count() * 100, 0);
+ var score = item.InspectionItems.Count() == 0 ? 0 : (int)Math.Round((decimal)item.InspectionItems.Where(x => x.Passed.GetValueOrDefault()).Count() / item.InspectionItems.Count() * 100, 0);
             __builder.OpenElement(31, "div");
             __builder.AddAttribute(32, "class", "inspection-done-card");
             __builder.AddAttribute(33, "style", "display: flex;");
@@ -75,7 +75,7 @@ foreach(var item in inspections.OrderByDescending(a => a.InspectionDate).ToList(
             __builder.OpenElement(35, "div");
             __builder.AddAttribute(36, "class", "inspection-done-card-score");
             __builder.OpenComponent<global::NorriDor.Components.SimpleGuage>(37);
-            __builder.AddComponentParameter(38, "Percentage", (object)(
+            __builder.AddComponentParameter(38, "Percentage", (
 score
             ));
             __builder.CloseComponent();
